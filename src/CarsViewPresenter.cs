@@ -103,6 +103,8 @@ public class CarsViewPresenter : ViewBase<CarsViewPresenter>
 		GameMgr.Instance.menuBack = true;
 		ImgDict ["imgData"].gameObject.SetActive (true);
 		ImgDict ["imgColor"].gameObject.SetActive (false);
+		//每次运行第一次显示签到
+		if (!GameMgr.Instance.isShowSign) ShowSign();
 	}
 
 	//显示当前选择的车辆
