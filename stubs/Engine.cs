@@ -105,7 +105,7 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		// A copy with its components and children, left inactive until the caller wakes it.
+		// A copy with its components and children, none of its behaviours awake yet.
 		internal GameObject Copy()
 		{
 			GameObject copy = new GameObject(name);
