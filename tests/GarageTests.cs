@@ -107,7 +107,7 @@ public class GarageTests : GameTest
 	public void PaintingAppliesForFiveHundredOrIsDropped()
 	{
 		Car car = CarManager.Instance.currentCar;
-		Material body = ((GameContext)Object.FindObjectsOfType<GameContext>()[0]).prefabs[0].bodyMaterial;
+		Material body = GameContext.gameContext.prefabs[0].bodyMaterial;
 		Color picked = Program.Find("Cars/btnColor3").GetComponent<Image>().color;
 		Do("click Cars/btnColor", "click Cars/btnColor3");
 		Assert.Equal(picked, body.GetColor("_DiffuseColor"));
