@@ -2,7 +2,6 @@
 // as typed commands, one a line, until the input ends or the game quits. After each command it runs
 // a frame and prints what changed on screen.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -10,6 +9,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
+using OnScreenParts = System.Collections.Generic.Dictionary<UnityEngine.GameObject, (UnityEngine.Transform parent, string text)>;
 
 public static class Program
 {
@@ -36,7 +36,7 @@ public static class Program
 
 	public static void Execute(string line)
 	{
-		Dictionary<GameObject, (Transform parent, string text)> before = OnScreen();
+		OnScreenParts before = OnScreen();
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		try
 		{
@@ -112,35 +112,39 @@ public static class Program
 	}
 
 	// Every object on screen, with its parent and its text if it has one.
-	static Dictionary<GameObject, (Transform parent, string text)> OnScreen()
+	static OnScreenParts OnScreen()
 	{
 		return Object.FindObjectsOfType<Transform>().ToDictionary(t => t.gameObject, t => (t.parent, t.GetComponent<Text>()?.text));
 	}
 
 	// Shown and hidden parts, from the topmost that changed; new and changed texts; moved parts.
-	static void PrintChanges(Dictionary<GameObject, (Transform parent, string text)> before, Dictionary<GameObject, (Transform parent, string text)> after)
+	static void PrintChanges(OnScreenParts before, OnScreenParts after)
 	{
-		foreach (KeyValuePair<GameObject, (Transform parent, string text)> now in after)
+		foreach ((GameObject part, (Transform parent, string text) now) in after)
 		{
-			Transform parent = now.Value.parent;
-			if (!before.TryGetValue(now.Key, out (Transform parent, string text) old))
+			if (!before.TryGetValue(part, out (Transform parent, string text) old))
 			{
-				if (parent != null && (parent.parent == null || before.ContainsKey(parent.gameObject)))
-					Console.WriteLine("shown " + Describe(now.Key, null));
-				if (!string.IsNullOrEmpty(now.Value.text))
-					Console.WriteLine(Describe(now.Key, now.Value.text));
+				if (Topmost(now.parent, before))
+					Console.WriteLine("shown " + Describe(part, null));
+				if (!string.IsNullOrEmpty(now.text))
+					Console.WriteLine(Describe(part, now.text));
 			}
-			else if (old.text != now.Value.text)
-				Console.WriteLine(Describe(now.Key, now.Value.text));
-			else if (old.parent != parent)
-				Console.WriteLine(Describe(now.Key, null) + " moved to " + parent.name);
+			else if (old.text != now.text)
+				Console.WriteLine(Describe(part, now.text));
+			else if (old.parent != now.parent)
+				Console.WriteLine(Describe(part, null) + " moved to " + now.parent.name);
 		}
-		foreach (KeyValuePair<GameObject, (Transform parent, string text)> old in before)
+		foreach ((GameObject part, (Transform parent, string text) old) in before)
 		{
-			Transform parent = old.Value.parent;
-			if (old.Key && !after.ContainsKey(old.Key) && parent != null && (parent.parent == null || after.ContainsKey(parent.gameObject)))
-				Console.WriteLine("hidden " + Describe(old.Key, null));
+			if (part && !after.ContainsKey(part) && Topmost(old.parent, after))
+				Console.WriteLine("hidden " + Describe(part, null));
 		}
+	}
+
+	// A part that changed is printed unless its parent changed with it; roots themselves are not.
+	static bool Topmost(Transform parent, OnScreenParts other)
+	{
+		return parent != null && (parent.parent == null || other.ContainsKey(parent.gameObject));
 	}
 
 	// Panel/part, the panel's View standing for the panel itself, with the text if there is one.
