@@ -323,8 +323,8 @@ public class CarsViewPresenter : ViewBase<CarsViewPresenter>
 	//旋转转盘
 	public void BonusStart()
 	{
-		// && stops early, so bonus.IsOK is read only after GetTickets(1) has returned true.
-		if(PlayerManager.Instance.GetTickets(1)&&bonus.IsOK)
+		// && stops early, so no ticket is taken while the wheel is still turning.
+		if(bonus.IsOK&&PlayerManager.Instance.GetTickets(1))
 		{
 			bonus.StartBonusGame();
 			UpdateTickets();
@@ -385,6 +385,7 @@ public class CarsViewPresenter : ViewBase<CarsViewPresenter>
 			ViewBase<CarsViewPresenter>.Instance.UpdateCoins();
 			break;
 		}
+		UpdateTickets();
 		}
 
 	public void ShowSign()
@@ -767,7 +768,7 @@ public class CarsViewPresenter : ViewBase<CarsViewPresenter>
 			if(now.Hour > last.Hour)
 				h = 24-now.Hour + last.Hour;
 			else if(now.Hour < last.Hour) h= last.Hour - now.Hour;
-			else h=24;
+			else h = now.TimeOfDay < last.TimeOfDay ? 0 : 24;
 			if(now.Minute > last.Minute)
 			{
 				m = 60-now.Minute + last.Minute;

@@ -169,9 +169,8 @@ public class MapViewPresenter : ViewBase<MapViewPresenter>
         {
             case 0:
                 MapManager.Instance.currentMap.type = Map.Type.One;
-                // Only mode 0 sets police. Other modes leave it as it is; ShowPanel clears it.
-                // After picking 0 and then another mode it stays true until the panel is shown
-                // again.
+                // Only mode 0 sets police here. Other modes leave it as it is until LoadScene sets
+                // it from the mode.
                 GameMgr.Instance.police = true;
                 break;
             case 1:
@@ -249,10 +248,7 @@ public class MapViewPresenter : ViewBase<MapViewPresenter>
     {
         // Police is set again from the mode stored on the map, so it matches the mode at load
         // time.
-        if (MapManager.Instance.currentMap.type == Map.Type.One)
-        {
-            GameMgr.Instance.police = true;
-        }
+        GameMgr.Instance.police = MapManager.Instance.currentMap.type == Map.Type.One;
         
         // The scene name comes from the map Id, e.g. Id 1 loads "Play1". That scene must be in the
         // build settings.

@@ -39,6 +39,8 @@ public class PauseViewPresenter : ViewBase<PauseViewPresenter> {
         }
         else
         {
+            // The restarted race runs at normal speed, as it does after ResumeGame.
+            Time.timeScale = 1.0f;
             SceneManager.LoadScene(SceneManager.GetActiveScene().name);
             
         }

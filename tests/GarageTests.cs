@@ -143,6 +143,8 @@ public class GarageTests : GameTest
 		Do("click Cars/btnBonusStart");
 		Assert.Equal("2", Text("Cars/txtPlayerTickets"));
 		Assert.False(ViewBase<CarsViewPresenter>.Instance.bonus.IsOK);
+		Do("click Cars/btnBonusStart");
+		Assert.Equal(2, player.Tickets);
 		Do("wait 3");
 		Assert.True(ViewBase<CarsViewPresenter>.Instance.bonus.IsOK);
 		int slot = Enumerable.Range(0, GameData.bonusCoins.Length).Single(i => GameData.bonusCoins[i] == player.Coins - 20000 && GameData.bonusTickets[i] == player.Tickets - 2);

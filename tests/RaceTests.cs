@@ -32,6 +32,7 @@ public class RaceTests : GameTest
 		Assert.True(engine.isPlaying);
 		Do("click Game/btnPause", "click Pause/btnRestart");
 		Assert.Equal("Play1", SceneManager.GetActiveScene().name);
+		Assert.Equal(1f, Time.timeScale);
 		Assert.False(engine.gameObject);
 		Do("click Game/btnPause", "click Pause/btnQuit");
 		Assert.Equal("Garage", SceneManager.GetActiveScene().name);

@@ -148,6 +148,8 @@ public class RuleTests : GameTest
 		Assert.False(GameMgr.Instance.police);
 		Do("click Map/btnNext", "click Map/btnType0", "click Map/btnType1");
 		Assert.True(GameMgr.Instance.police);
+		Do("click Map/btnPlay", "wait 0.2");
+		Assert.False(GameMgr.Instance.police);
 	}
 
 	[Fact]
