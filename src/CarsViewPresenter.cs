@@ -603,16 +603,14 @@ public class CarsViewPresenter : ViewBase<CarsViewPresenter>
 	{
 		// Removing the previous car first keeps only one preview under CarPos.
 		DestroyCar();
-		GameObject temp = (GameObject)Instantiate (GameContext.gameContext.prefabs[id].gameObject);
-		CurrCarObj = temp;
+		CurrCarObj = Instantiate (GameContext.gameContext.prefabs[id].gameObject);
 		// The preview's own listener is switched off so the scene does not end up with a second
 		// active AudioListener.
 		CurrCarObj.GetComponent<AudioListener>().enabled = false;
 
-		Rigidbody rigidbody =  CurrCarObj.GetComponent<Rigidbody>();
 		// A kinematic body is not moved by physics, so the preview stays on the stand instead of
 		// falling or being pushed.
-		rigidbody.isKinematic = true;
+		CurrCarObj.GetComponent<Rigidbody>().isKinematic = true;
 
 		// SetParent with false keeps local values; scale and position are then reset so every car
 		// sits at the stand's origin.

@@ -20,12 +20,12 @@ namespace UnityEngine
 		public override bool Equals(object o) { return o is Object other && this == other; }
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		public static Object Instantiate(Object original)
+		public static T Instantiate<T>(T original) where T : Object
 		{
-			GameObject copy = ((GameObject)original).Copy();
+			GameObject copy = ((GameObject)(Object)original).Copy();
 			copy.name += "(Clone)";
 			copy.Wake();
-			return copy;
+			return (T)(Object)copy;
 		}
 
 		public static void Destroy(Object obj)
