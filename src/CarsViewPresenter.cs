@@ -402,7 +402,7 @@ public class CarsViewPresenter : ViewBase<CarsViewPresenter>
 		                                            PlayerManager.Instance.player.Second);
 		ShowSign (num, CheckTime(), last);
 		
-		StartCoroutine(UpdateSignTimeor());
+		StartCoroutine(CountDownSignTime());
 	}
 
 	private bool CheckTime()
@@ -718,7 +718,7 @@ public class CarsViewPresenter : ViewBase<CarsViewPresenter>
 		StopCoroutine("UpdateSignTime");
 	}
 	int dayNum;
-	public void ShowSign(int num,bool b,System.DateTime last)
+	public void ShowSign(int num,bool dayPassed,System.DateTime last)
 	{
 		CarPos.gameObject .SetActive (false);
 		ImgDict ["imgSign"].gameObject.SetActive(true);
@@ -732,7 +732,7 @@ public class CarsViewPresenter : ViewBase<CarsViewPresenter>
 				ImgDict["imgGetSign"+i].gameObject.SetActive(true);
 			else TextDict["txtSign"+i].gameObject.SetActive(true);
 		}
-		if(num == 0) ButtonDict["btnSign"+0].gameObject.SetActive(true);
+		if(num == 0) ButtonDict["btnSign0"].gameObject.SetActive(true);
 		CalculateTime (last,num);
 	}
 
@@ -791,10 +791,9 @@ public class CarsViewPresenter : ViewBase<CarsViewPresenter>
 	}
 
 	/// <summary>
-	/// Updates the sign time or.
+	/// Counts the sign slots down once a second.
 	/// </summary>
-	/// <returns>The sign time or.</returns>
-	public IEnumerator UpdateSignTimeor()
+	public IEnumerator CountDownSignTime()
 	{
 		
 		while(true)
