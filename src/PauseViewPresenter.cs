@@ -28,10 +28,10 @@ public class PauseViewPresenter : ViewBase<PauseViewPresenter> {
     /// <summary>
     /// 加载场景
     /// </summary>
-    /// <param name="b"></param>
-    private void LoadScene(bool b)
+    /// <param name="toGarage"></param>
+    private void LoadScene(bool toGarage)
     {
-        if (b)
+        if (toGarage)
         {
             SceneManager.LoadScene(GameMgr.Instance.garageName);
             // LoadScene completes on a later frame, so ExitMenu still runs in this frame.
@@ -60,9 +60,8 @@ public class PauseViewPresenter : ViewBase<PauseViewPresenter> {
     /// </summary>
     public void SetDefController()
     {
-        int type = SetManager.Instance.ControlType;
         // ControlType values outside the enum change nothing.
-        switch (type)
+        switch (SetManager.Instance.ControlType)
         {
             case (int)GameMgr.ControlType.Tilt:
                 SetTiltController();
@@ -81,10 +80,10 @@ public class PauseViewPresenter : ViewBase<PauseViewPresenter> {
         TextDict["txtMirrors"].text = SetManager.Instance.UseMirrors ? "On" : "Off";
         TextDict["txtSound"].text = SetManager.Instance.SoundMute ? "Off" : "On";
     }
-    private void SetController(int ty)
+    private void SetController(int index)
     {
         // Controller index: 0 tilt, 1 buttons, 2 wheel.
-        InputSystem.inputSystem.SwitchController(ty);
+        InputSystem.inputSystem.SwitchController(index);
     }
     /// <summary>
     /// 设置倾斜的控制方式
